@@ -62,14 +62,14 @@ namespace UnityEngine {
 
 	public static class Physics {
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
-			GameObject.scene.SelectMany(o => o.GetComponents<Collider>())
+			GameObject.All<Collider>()
 				.Where(c => Vector3.Distance(c.transform.position, position) <= radius + c.radius).ToArray();
 	}
 
 	/// <summary>Flat ground at a height.</summary>
 	public class Terrain : Component {
 		public float height;
-		public static Terrain activeTerrain => GameObject.scene.Select(o => o.GetComponent<Terrain>()).FirstOrDefault(t => t != null);
+		public static Terrain activeTerrain => GameObject.All<Terrain>().FirstOrDefault();
 		public float SampleHeight(Vector3 position) => height;
 	}
 

@@ -25,16 +25,16 @@ namespace UnityEngine {
 		/// <summary>One frame of Time.deltaTime; a level load asked for in it takes effect at its end.</summary>
 		public static void Frame() {
 			Load();
-			foreach (var script in GameObject.scene.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(s => !s.started).ToArray()) {
+			foreach (var script in GameObject.All<MonoBehaviour>().Where(s => !s.started)) {
 				script.started = true;
 				Call(script, "Start", null);
 			}
 			SendAll("Update");
 			SendAll("FixedUpdate");
-			foreach (var body in GameObject.scene.SelectMany(o => o.GetComponents<Rigidbody>()))
+			foreach (var body in GameObject.All<Rigidbody>())
 				body.transform.position += body.velocity * Time.deltaTime;
 
-			var colliders = GameObject.scene.SelectMany(o => o.GetComponents<Collider>()).ToArray();
+			var colliders = GameObject.All<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Length; i++)
 				for (int j = i + 1; j < colliders.Length; j++) {
@@ -47,7 +47,7 @@ namespace UnityEngine {
 				}
 			touching = now;
 
-			foreach (var camera in GameObject.scene.SelectMany(o => o.GetComponents<Camera>()).ToArray()) {
+			foreach (var camera in GameObject.All<Camera>()) {
 				Camera.current = camera;
 				foreach (var o in GameObject.scene.Where(o => o.renderer && o.renderer.enabled).ToArray()) Send(o, "OnWillRenderObject");
 			}

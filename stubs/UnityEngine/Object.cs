@@ -26,6 +26,8 @@ namespace UnityEngine {
 		}
 
 		public static GameObject Find(string name) => scene.Find(o => o.name == name);
+		/// <summary>Every component of type T in the scene, object by object.</summary>
+		internal static T[] All<T>() where T : Component => scene.SelectMany(o => o.GetComponents<T>()).ToArray();
 		public T AddComponent<T>() where T : Component, new() {
 			var c = new T { name = name, gameObject = this };
 			components.Add(c);
