@@ -24,19 +24,19 @@ public class HitBoxAxe : MonoBehaviour {
 	
 	public void attack(){
 		
-		Collider[] hitColliers = Physics.OverlapSphere(transform.position, explosionRadius);
+		Collider[] hitColliders = Physics.OverlapSphere(transform.position, explosionRadius);
 		
-		for (int i=0; i<hitColliers.Length; i++) {
+		for (int i=0; i<hitColliders.Length; i++) {
 			// Objects on layer 11 need an AudioSource and a Rigidbody; a sound that is still
 			// playing is not restarted.
-			if(hitColliers[i].gameObject.layer == 11){
-				AudioSource treasureSound = hitColliers[i].GetComponent<AudioSource>();
+			if(hitColliders[i].gameObject.layer == 11){
+				AudioSource treasureSound = hitColliders[i].GetComponent<AudioSource>();
 				if(!treasureSound.isPlaying){
 					treasureSound.Play();
 				}
-				hitColliers[i].rigidbody.AddExplosionForce(explosionForce, 
-				                                           transform.position, 
-				                                           explosionRadius);
+				hitColliders[i].rigidbody.AddExplosionForce(explosionForce, 
+				                                            transform.position, 
+				                                            explosionRadius);
 			} 
 		}
 		
@@ -45,17 +45,17 @@ public class HitBoxAxe : MonoBehaviour {
 	void OnTriggerEnter (Collider c){
 		// Layer 12 marks enemies; a hit counts only if the hitbox enters during the attack window.
 		if (c.gameObject.layer == 12 && Axe.isAttacking) { //Enemy
-			Animator eDeath = c.GetComponent<Animator>();
+			Animator enemyAnimator = c.GetComponent<Animator>();
 			AudioSource[] sounds = c.GetComponents<AudioSource>();
 			
-			isDead = eDeath.GetBool ("isDead");
+			isDead = enemyAnimator.GetBool ("isDead");
 			
 			// The death sound plays only on the hit that sets isDead.
 			if(!isDead){
 				
 				sounds[0].Play();
-				eDeath.SetBool("isDead", true);
-				isDead = eDeath.GetBool ("isDead");
+				enemyAnimator.SetBool("isDead", true);
+				isDead = enemyAnimator.GetBool ("isDead");
 			}
 			
 		}
