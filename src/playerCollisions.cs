@@ -62,18 +62,18 @@ public class playerCollisions : MonoBehaviour {
 			animator.SetBool("isOpen", true);
 		}
 
-		if (c.gameObject.name == "treasureC4" && !key3Obtained) {
+		if (c.gameObject.name == "treasureC4" && !key4Obtained) {
 			treasureOpen.Play ();
 			mapAvailable = true; // as it can be seen on GUIGame.cs, if this boolean becomes true, the map will be accesible.
-			key3Obtained = true;
+			key4Obtained = true;
 			keysObtained += 1;
 			var animator = T4.GetComponent<Animator>();
 			animator.SetBool("isOpen", true);
 		}
-		if (c.gameObject.name == "treasureC3" && !key4Obtained) {
+		if (c.gameObject.name == "treasureC3" && !key3Obtained) {
 			treasureOpen.Play ();
 			GUIGame.timer += 60f; // added a minute time
-			key4Obtained = true;
+			key3Obtained = true;
 			keysObtained += 1;
 			var animator = T3.GetComponent<Animator>();
 			animator.SetBool("isOpen", true);
