@@ -33,23 +33,19 @@ public class Enemy : MonoBehaviour {
 		// Dead enemies, and any farther than alertRadius (18 units), stay put.
 		if (!anim.GetBool("isDead") && dist <= alertRadius) {
 			
-			float yPos, eulUpdateX;
-			
-			Vector3 enemyScale = transform.localScale;
 			// Keeps the enemy on the terrain, raised by a quarter of its scale; a y scale of 4
 			// sits 1 unit above ground.
-			yPos = enemyScale.y/4f;
+			float yPos = transform.localScale.y/4f;
 			
 			//bounds
 			transform.position = new Vector3(myPos.x, Terrain.activeTerrain.SampleHeight(myPos) + yPos, myPos.z);
 			
-			Vector3 eulYpos = transform.eulerAngles;
 			// The old pitch is put back after LookAt, so the enemy turns toward the player without
 			// tilting.
-			eulUpdateX = eulYpos.x;
+			float oldPitch = transform.eulerAngles.x;
 			
 			transform.LookAt(character.transform.position);
-			transform.eulerAngles = new Vector3(eulUpdateX, transform.eulerAngles.y, transform.eulerAngles.z);
+			transform.eulerAngles = new Vector3(oldPitch, transform.eulerAngles.y, transform.eulerAngles.z);
 			
 			transform.position += transform.forward * speed * Time.deltaTime;
 		
