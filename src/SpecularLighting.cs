@@ -6,7 +6,6 @@ using UnityEngine;
 public class SpecularLighting : MonoBehaviour {
   public Transform specularLight;
   private WaterBase waterBase;
-  public SpecularLighting() {}
   public void Start() {
     waterBase = (WaterBase)gameObject.GetComponent(typeof(WaterBase));
   }
@@ -16,7 +15,7 @@ public class SpecularLighting : MonoBehaviour {
     if (!waterBase) {
       waterBase = (WaterBase)gameObject.GetComponent(typeof(WaterBase));
     }
-    if ((bool)specularLight && (bool)waterBase.sharedMaterial) {
+    if (specularLight && waterBase.sharedMaterial) {
       waterBase.sharedMaterial.SetVector("_WorldLightDir", specularLight.transform.forward);
     }
   }

@@ -6,7 +6,6 @@ using UnityEngine;
 public class WaterTile : MonoBehaviour {
   public PlanarReflection reflection;
   public WaterBase waterBase;
-  public WaterTile() {}
   public void Start() {
     AcquireComponents();
   }
