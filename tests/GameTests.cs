@@ -1,4 +1,4 @@
-// One test a job, each through the level that the example builds, driven by the example's input lines.
+// Each test plays a level that the example builds, driven by the example's input lines.
 using UnityEngine;
 using Xunit;
 
